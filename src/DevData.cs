@@ -163,7 +163,7 @@ namespace CellTEST
         /// <summary>
         /// Pack = 1 with sequential layout keeps the fields back to back with no padding, so the
         /// struct maps byte for byte onto a serial frame of 75 bytes: a 2-byte header, 7 single
-        /// bytes, 16 ushorts in four groups, four uints, 16 more ushorts, and then 2 trailing
+        /// bytes, 16 ushorts in four groups, four uints, 8 more ushorts, and then 2 trailing
         /// bytes. Adding, removing or reordering a field shifts every later offset.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
